@@ -87,6 +87,15 @@ public class ModulesManagerTests : IDisposable
     }
 
     [Fact]
+    public async Task CreateAsync_StoresTheCodeTrimmed_SoItStaysUnique()
+    {
+        await Create(" abc ");
+
+        await Assert.ThrowsAsync<ArgumentException>(() => Create("abc"));
+        Assert.Equal("abc", Assert.Single(await ReadAll()).Code);
+    }
+
+    [Fact]
     public async Task CreateAsync_RejectsCodeInUseBlankNameAndUndefinedEnums_AndStoresNothing()
     {
         await Create("abc");

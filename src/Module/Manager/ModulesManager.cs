@@ -159,8 +159,7 @@ public class ModulesManager : DomainService
         [MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")]
         string code)
     {
-        // The lookup trims the code, but the untrimmed value is stored below, so " abc " matches
-        // "abc" yet is saved with its spaces.
+        // The lookup and the stored value are both trimmed, so " abc " and "abc" are one code.
         var model = (await _modulesRepository.GetListAsync(x => x.Code == code.Trim())
             .ConfigureAwait(false)
             ).FirstOrDefault();
@@ -185,6 +184,6 @@ public class ModulesManager : DomainService
         }
 
         // Sets Code directly because the entity has no setter method for it.
-        modules.Code = code;
+        modules.Code = code.Trim();
     }
 }
