@@ -119,8 +119,8 @@ public class ModulesManager : DomainService
 
         if (modules == null)
         {
-            // The message keeps the placeholder and the parameter name as passed.
-            throw new BusinessException("{0}不存在。", nameof(id));
+            // The parameter name fills the placeholder, and the text goes in as the message.
+            throw new BusinessException(message: $"{nameof(id)}不存在。");
         }
 
         // Run before the other setters so a code taken by another module stops the update with
